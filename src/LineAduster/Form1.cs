@@ -1291,6 +1291,7 @@ namespace LineAduster
                 pictureBoxProperty.gridYValuemax = valueyMax;
 
                 refreshPB();
+                refreshValuePointsAndContrlPoint_refreshxyInPB_fromValues();
 
                 refreshContrlPointLocation();
             }

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace LineAduster
+{
+    public partial class fmHelp : Form
+    {
+        public fmHelp()
+        {
+            InitializeComponent();
+        }
+    }
+}
