@@ -30,6 +30,15 @@ namespace LineAduster
             contextMenu1_insertAfterThisPoint});
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                this.ContextMenuStrip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         // Form1's menu handlers read the point's index from the clicked item's ToolTipText.
         public int index
         {

@@ -17,7 +17,7 @@ namespace PointAdjuster.Tests
     // Drives Form1 as the program joins it: shown, its Load run, its private handlers called.
     static class Ui
     {
-        public const string TestHome = "/tmp/PointAdjuster.Tests.home";
+        private const string TestHome = "/tmp/PointAdjuster.Tests.home";
         private const BindingFlags All = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
         static Ui()
@@ -46,11 +46,6 @@ namespace PointAdjuster.Tests
         public static T Get<T>(object target, string field)
         {
             return (T)target.GetType().GetField(field, All).GetValue(target);
-        }
-
-        public static void Set(object target, string field, object value)
-        {
-            target.GetType().GetField(field, All).SetValue(target, value);
         }
 
         public static object Call(object target, string method, params object[] args)
