@@ -79,7 +79,7 @@ namespace LineAduster
                 // count = 3 and t = 0.5 the weights are 0.25, 0.5, 0.25, so the curve point is the
                 // weighted mean of the three control points.
                 int nkc = count - 1;                    // n K C Kの計算
-                ulong nct = calc_combination_number(nkc, i);
+                double nct = calc_combination_number(nkc, i);
 
                 // ここでベジェ曲線を求める
                 x += (float)(nct * points[i].X * System.Math.Pow(1 - t, nkc - i) * System.Math.Pow(t, i));
@@ -99,11 +99,13 @@ namespace LineAduster
         /// <param name="n">はじめの数</param>
         /// <param name="k">使う数</param>
         /// <returns>nKCのCの値</returns>
-        private static ulong calc_combination_number(int n, int k)
+        private static double calc_combination_number(int n, int k)
         {
             // Builds row n of Pascal's triangle in place, updating right to left so combi[j - 1]
             // still holds the previous row. For n = 3 the row is 1, 3, 3, 1. k must lie in 0..n.
-            ulong[] combi = new ulong[n + 1];
+            // The values are doubles, since from n = 68 on they no longer fit in 64 bits.
+            double[] combi = new double[n + 1];
+            combi[0] = 1;
 
             for (int i = 1; i <= n; ++i)
             {
@@ -111,7 +113,6 @@ namespace LineAduster
 
                 for (int j = i - 1; j >= 1; --j)
                     combi[j] += combi[j - 1];
-                combi[0] = 1;
             }
             return combi[k];
         }
@@ -153,6 +154,11 @@ namespace LineAduster
             double m0 = (points[0].y - points[1].y) / (points[0].x - points[1].x);
             double mn = (points[num - 1].y - points[num - 2].y) / (points[num - 1].x - points[num - 2].x);
 
+            // The end slopes are the end secant slopes m0 and mn. They are known, so their terms
+            // move to the right-hand side of the first and last inner rows.
+            ds[1] -= lambdas[1] * m0;
+            ds[num - 2] -= mus[num - 2] * mn;
+
             // Forward elimination of the tridiagonal system. mu holds the reduced upper
             // coefficients and lambda the reduced right-hand side.
             mu[1] = mus[1] / 2.0;
@@ -167,14 +173,13 @@ namespace LineAduster
                 lambda[i] = (ds[i] - lambdas[i] * lambda[i - 1]) / (2 - lambdas[i] * mu[i - 1]);
             }
 
-            // Back substitution gives the inner slopes. The end slopes are then set directly: 1.5
-            // times the first secant slope, and the last secant slope.
+            // Back substitution gives the inner slopes; the end slopes are m0 and mn.
             d[num - 2] = lambda[num - 2];
             for (int i = num - 3; i > 0; i--)
             {
                 d[i] = lambda[i] - mu[i] * d[i + 1];
             }
-            d[0] = 3 * deltas[0] / 2.0;
+            d[0] = m0;
             d[num - 1] = mn;
 
             //In this part, we are evaluating y

@@ -48,7 +48,7 @@ namespace LineAduster
             if(!bRunAsroot)
             {
                 MessageBox.Show("请在exe程序上右键选择“以管理员身份运行”！");
-                this.Close();
+                System.Environment.Exit(0);
             }
 
             InitializeComponent();
@@ -721,7 +721,7 @@ namespace LineAduster
                     int y2 = y1;
                     int x2 = Convert.ToInt16(pb_mainGrid.Width);
 
-                    if (i == 0 || i == this.pictureBoxProperty.tickXIntervalNumber)
+                    if (i == 0 || i == this.pictureBoxProperty.tickYIntervalNumber)
                     {
                         gPBGrid.DrawLine(pen1, x1, y1, x2, y2);
                         gPBMain.DrawLine(pen1, (float)(x1 + this.pictureBoxProperty.gridLeft), (float)(y1 + this.pictureBoxProperty.gridTop), (float)(x2 + this.pictureBoxProperty.gridLeft), (float)(y2 + this.pictureBoxProperty.gridTop));
@@ -801,7 +801,7 @@ namespace LineAduster
                     int y2 = y1;
                     int x2 = Convert.ToInt16(pb_mainGrid.Width);
 
-                    if (i == 0 || i == this.pictureBoxProperty.minererTickXIntervalNumber)
+                    if (i == 0 || i == this.pictureBoxProperty.minererTickYIntervalNumber)
                     {
 
                     }
@@ -872,7 +872,7 @@ namespace LineAduster
                     int y2 = y1;
                     int x2 = Convert.ToInt16(pb_mainGrid.Width);
 
-                    if (i == 0 || i == this.pictureBoxProperty.tickXIntervalNumber)
+                    if (i == 0 || i == this.pictureBoxProperty.tickYIntervalNumber)
                     {
 
                     }
@@ -1105,7 +1105,7 @@ namespace LineAduster
                         PointF[] arrInsert = Bezier.draw_bezier_curves(arr, arr.Length, 0.001f);
 
                         //画插值线
-                        for (int i = 0; i < arrInsert.Length - 2; i += 1)
+                        for (int i = 0; i < arrInsert.Length - 1; i += 1)
                         {
                             float x1 = arrInsert[i].X;
                             float y1 = arrInsert[i].Y;
@@ -1497,11 +1497,11 @@ namespace LineAduster
             }
             else
             {
-                for (int i = 0; i < arr.Length - 2; i++)
+                for (int i = 0; i < arr.Length - 1; i++)
                 {
-                    if (arr[i] <= tar && tar < arr[i])
+                    if (arr[i] <= tar && tar < arr[i + 1])
                     {
-                        if (tar * tar <= arr[i] * arr[i])
+                        if (tar * tar <= arr[i] * arr[i + 1])
                         {
                             return (i);
                         }
@@ -1544,6 +1544,7 @@ namespace LineAduster
 
         private void readDataFromFile(string strFileFullName)
         {
+            StreamReader sr = null;
             try
             {
                 preReadXMin = 0;
@@ -1552,7 +1553,7 @@ namespace LineAduster
                 preReadYMax = 0;
 
                 string strFilefulPath = strFileFullName;
-                StreamReader sr = new StreamReader(strFilefulPath);
+                sr = new StreamReader(strFilefulPath);
                 string strLine;
                 int nRecorder = 0;
                 arrPointValuePreRead = new ArrayList();
@@ -1599,12 +1600,6 @@ namespace LineAduster
                                 preReadYMin = pY;
                                 preReadYMax = pY;
                             }
-                        }
-                        catch (Exception)
-                        {
-                        }
-                        finally
-                        {
                             preReadXMin = Math.Min(preReadXMin, pX);
                             preReadXMax = Math.Max(preReadXMax, pX);
                             preReadYMin = Math.Min(preReadYMin, pY);
@@ -1613,6 +1608,9 @@ namespace LineAduster
                             pointValue p = new pointValue(pX, pY);
                             arrPointValuePreRead.Add(p);
                             nRecorder++;
+                        }
+                        catch (Exception)
+                        {
                         }
 
 
@@ -1628,6 +1626,11 @@ namespace LineAduster
             }
             catch (Exception)
             {
+                if (sr != null)
+                {
+                    sr.Close();
+                }
+                MessageBox.Show("数据导入失败！");
             }
 
 
@@ -1812,11 +1815,11 @@ namespace LineAduster
             }
             else
             {
-                for (int i = 0; i < arr.Length - 2; i++)
+                for (int i = 0; i < arr.Length - 1; i++)
                 {
-                    if (arr[i] <= tar && tar < arr[i])
+                    if (arr[i] <= tar && tar < arr[i + 1])
                     {
-                        if (tar * tar <= arr[i] * arr[i])
+                        if (tar * tar <= arr[i] * arr[i + 1])
                         {
                             return (i);
                         }

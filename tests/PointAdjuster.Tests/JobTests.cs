@@ -44,6 +44,12 @@ namespace PointAdjuster.Tests
                 Assert.Equal(5, Ui.Plot(form).Controls.OfType<MyPointControl>().Count());
                 pictureBoxProperty axes = Ui.Axes(form);
                 Assert.Equal(new[] { 10.0, 50, 1, 25 }, new[] { axes.gridXValuemin, axes.gridXValuemax, axes.gridYValuemin, axes.gridYValuemax });
+
+                // A line that does not hold two numbers is skipped: it adds no point and no range.
+                Ui.Import(form, "X Y\n1 10\nabc def\n3 x\n4 40\n");
+                Assert.Equal(new[] { 1.0, 4 }, Ui.Points(form).Select(p => p.x));
+                axes = Ui.Axes(form);
+                Assert.Equal(new[] { 1.0, 4, 10, 40 }, new[] { axes.gridXValuemin, axes.gridXValuemax, axes.gridYValuemin, axes.gridYValuemax });
             }
         }
 

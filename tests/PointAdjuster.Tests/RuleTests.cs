@@ -51,6 +51,12 @@ namespace PointAdjuster.Tests
             Assert.Equal(new PointF(4, 4), curve[2]);
             Assert.Equal(new PointF(2, 3), curve[1]);
             Assert.Equal(control[2], curve[4]);
+
+            // Past 67 control points the binomial weights no longer fit in 64 bits.
+            PointF[] line = Enumerable.Range(0, 80).Select(i => new PointF(i, 2 * i)).ToArray();
+            PointF middle = Bezier.draw_bezier_curves(line, line.Length, 0.5f)[1];
+            Assert.Equal(39.5, middle.X, 3);
+            Assert.Equal(79, middle.Y, 3);
         }
 
         [Fact]
@@ -62,6 +68,11 @@ namespace PointAdjuster.Tests
 
             SplinePointClass[] two = { new SplinePointClass { x = 0, y = 1 }, new SplinePointClass { x = 2, y = 5 } };
             Assert.Equal(new[] { -1.0, 9 }, SplineMath.SplineInsertPoint(two, new[] { -1.0, 4 }, 1));
+
+            // Points on a straight line give that line between them too, the first interval included.
+            SplinePointClass[] line = new[] { 0.0, 1, 3, 4, 6 }.Select(x => new SplinePointClass { x = x, y = 2 * x + 1 }).ToArray();
+            double[] between = { 0.5, 2, 3.5, 5 };
+            Assert.Equal(between.Select(x => 2 * x + 1), SplineMath.SplineInsertPoint(line, between, 1).Select(v => Math.Round(v, 9)));
         }
 
         [Fact]
