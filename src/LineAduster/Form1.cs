@@ -251,33 +251,24 @@ namespace LineAduster
 
         public double transferCursorInPBToValueX(double xcur)
         {
-            double xvalue = xcur * (this.pictureBoxProperty.gridXValuemax - this.pictureBoxProperty.gridXValuemin) / this.pb_mainGrid.Width + this.pictureBoxProperty.gridXValuemin;
-            return xvalue;
+            return xcur * (this.pictureBoxProperty.gridXValuemax - this.pictureBoxProperty.gridXValuemin) / this.pb_mainGrid.Width + this.pictureBoxProperty.gridXValuemin;
 
         }
 
         public double transferCursorInPBToValueY(double ycur)
         {
-
-            double yValue = this.pictureBoxProperty.gridYValuemax - ycur * (this.pictureBoxProperty.gridYValuemax - this.pictureBoxProperty.gridYValuemin) / this.pb_mainGrid.Height;
-
-            return yValue;
+            return this.pictureBoxProperty.gridYValuemax - ycur * (this.pictureBoxProperty.gridYValuemax - this.pictureBoxProperty.gridYValuemin) / this.pb_mainGrid.Height;
         }
 
         public double transferValueXToCursorInPB(double xvalue)
         {
-
-            double xInpb = (xvalue - this.pictureBoxProperty.gridXValuemin) * this.pb_mainGrid.Width / (this.pictureBoxProperty.gridXValuemax - this.pictureBoxProperty.gridXValuemin);
-
-            return xInpb;
+            return (xvalue - this.pictureBoxProperty.gridXValuemin) * this.pb_mainGrid.Width / (this.pictureBoxProperty.gridXValuemax - this.pictureBoxProperty.gridXValuemin);
 
         }
 
         public double transferValueYToCursorInPB(double yvalue)
         {
-            double yInpb = ((this.pictureBoxProperty.gridYValuemax - yvalue) * this.pb_mainGrid.Height) / (this.pictureBoxProperty.gridYValuemax - this.pictureBoxProperty.gridYValuemin);
-
-            return yInpb;
+            return ((this.pictureBoxProperty.gridYValuemax - yvalue) * this.pb_mainGrid.Height) / (this.pictureBoxProperty.gridYValuemax - this.pictureBoxProperty.gridYValuemin);
 
         }
 
@@ -340,8 +331,7 @@ namespace LineAduster
 
         public void initialOneContrlPoint(int index)
         {
-            int i = index;
-            pointValue p = arrPointValue[i] as pointValue;
+            pointValue p = arrPointValue[index] as pointValue;
             p.xInPB = transferValueXToCursorInPB(p.x);
             p.yInPB = transferValueYToCursorInPB(p.y);
 
@@ -363,8 +353,8 @@ namespace LineAduster
             tempContrlPoints.contextMenu1_insertAfterThisPoint.Click += new EventHandler(InsertAfterThisPointEvent_forReciverMenuClick);
             tempContrlPoints.deltaXInForm = 0;
             tempContrlPoints.deltaYInForm = 0;
-            tempContrlPoints.index = i;
-            arrContrlPoints.Insert(i, tempContrlPoints);
+            tempContrlPoints.index = index;
+            arrContrlPoints.Insert(index, tempContrlPoints);
 
 
         }
@@ -531,16 +521,14 @@ namespace LineAduster
 
         public void insertOnePoint_RefreshValueAndContrlPoints(int newIndex, double xVlaue, double yValue)
         {
-            int insertIndex = newIndex;
-
             pointValue p = new pointValue(xVlaue, yValue);
             p.xInPB = this.transferValueXToCursorInPB(xVlaue);
             p.yInPB = this.transferValueYToCursorInPB(yValue);
-            arrPointValue.Insert(insertIndex, p);
+            arrPointValue.Insert(newIndex, p);
 
-            initialOneContrlPoint(insertIndex);
+            initialOneContrlPoint(newIndex);
 
-            for (int i = insertIndex; i < arrContrlPoints.Count; i++)
+            for (int i = newIndex; i < arrContrlPoints.Count; i++)
             {
                 MyPointControl tmpControlPoints = arrContrlPoints[i] as MyPointControl;
                 tmpControlPoints.index = i;
@@ -690,23 +678,21 @@ namespace LineAduster
                 pb_mainGrid.Width = (int)(pb_mainMap.Width - pictureBoxProperty.gridLeft - pictureBoxProperty.gridRight);
                 pb_mainGrid.Height = (int)(pb_mainMap.Height - pictureBoxProperty.gridTop - pictureBoxProperty.gridBottom);
 
-                Pen penMinorGrid = new Pen(this.pictureBoxProperty.gridColor, pictureBoxProperty.gridLineThick);
-                Pen pen = new Pen(this.pictureBoxProperty.minererGridColor, pictureBoxProperty.minererGridLineThick); // 普通网格线的颜色及线宽
-                Pen pen1 = new Pen(this.pictureBoxProperty.axisColor, pictureBoxProperty.axisLineThick);//坐标轴长的颜色及线宽
+                Pen penAxis = new Pen(this.pictureBoxProperty.axisColor, pictureBoxProperty.axisLineThick);//坐标轴长的颜色及线宽
 
                 for (int i = 0; i <= this.pictureBoxProperty.tickXIntervalNumber; i++)
                 {
-                    int x1 = Convert.ToInt16(pb_mainGrid.Width * i / this.pictureBoxProperty.tickXIntervalNumber);
-                    int y1 = Convert.ToInt16(0);
+                    int x1 = pb_mainGrid.Width * i / this.pictureBoxProperty.tickXIntervalNumber;
+                    int y1 = 0;
                     int x2 = x1;
-                    int y2 = Convert.ToInt16(pb_mainGrid.Height);
+                    int y2 = pb_mainGrid.Height;
                     y1 -= Convert.ToInt16(pictureBoxProperty.axisLineThick / 3f);
                     y2 += Convert.ToInt16(pictureBoxProperty.axisLineThick / 2f);
 
                     if (i == 0 || i == this.pictureBoxProperty.tickXIntervalNumber)
                     {
-                        gPBGrid.DrawLine(pen1, x1, y1, x2, y2);
-                        gPBMain.DrawLine(pen1, (float)(x1 + this.pictureBoxProperty.gridLeft), (float)(y1 + this.pictureBoxProperty.gridTop), (float)(x2 + this.pictureBoxProperty.gridLeft), (float)(y2 + this.pictureBoxProperty.gridTop));
+                        gPBGrid.DrawLine(penAxis, x1, y1, x2, y2);
+                        gPBMain.DrawLine(penAxis, (float)(x1 + this.pictureBoxProperty.gridLeft), (float)(y1 + this.pictureBoxProperty.gridTop), (float)(x2 + this.pictureBoxProperty.gridLeft), (float)(y2 + this.pictureBoxProperty.gridTop));
                     }
                     else
                     {
@@ -715,16 +701,16 @@ namespace LineAduster
 
                 for (int i = 0; i <= this.pictureBoxProperty.tickYIntervalNumber; i++)
                 {
-                    int y1 = Convert.ToInt16(pb_mainGrid.Height * i / this.pictureBoxProperty.tickYIntervalNumber);
-                    int x1 = Convert.ToInt16(0);
+                    int y1 = pb_mainGrid.Height * i / this.pictureBoxProperty.tickYIntervalNumber;
+                    int x1 = 0;
 
                     int y2 = y1;
-                    int x2 = Convert.ToInt16(pb_mainGrid.Width);
+                    int x2 = pb_mainGrid.Width;
 
                     if (i == 0 || i == this.pictureBoxProperty.tickYIntervalNumber)
                     {
-                        gPBGrid.DrawLine(pen1, x1, y1, x2, y2);
-                        gPBMain.DrawLine(pen1, (float)(x1 + this.pictureBoxProperty.gridLeft), (float)(y1 + this.pictureBoxProperty.gridTop), (float)(x2 + this.pictureBoxProperty.gridLeft), (float)(y2 + this.pictureBoxProperty.gridTop));
+                        gPBGrid.DrawLine(penAxis, x1, y1, x2, y2);
+                        gPBMain.DrawLine(penAxis, (float)(x1 + this.pictureBoxProperty.gridLeft), (float)(y1 + this.pictureBoxProperty.gridTop), (float)(x2 + this.pictureBoxProperty.gridLeft), (float)(y2 + this.pictureBoxProperty.gridTop));
                     }
                     else
                     {
@@ -774,15 +760,14 @@ namespace LineAduster
 
                 Pen pen = new Pen(this.pictureBoxProperty.gridColor, pictureBoxProperty.gridLineThick); // 普通网格线的颜色及线宽
                 Pen penMinorGrid = new Pen(this.pictureBoxProperty.minererGridColor, pictureBoxProperty.minererGridLineThick);
-                Pen pen1 = new Pen(this.pictureBoxProperty.axisColor, pictureBoxProperty.axisLineThick);//坐标轴长的颜色及线宽
 
                 #region minerTickGrid 
                 for (int i = 0; i <= this.pictureBoxProperty.minererTickXIntervalNumber; i++)
                 {
-                    int x1 = Convert.ToInt16(pb_mainGrid.Width * i / this.pictureBoxProperty.minererTickXIntervalNumber);
+                    int x1 = pb_mainGrid.Width * i / this.pictureBoxProperty.minererTickXIntervalNumber;
                     int y1 = 0;
                     int x2 = x1;
-                    int y2 = Convert.ToInt16(pb_mainGrid.Height);
+                    int y2 = pb_mainGrid.Height;
 
                     if (i == 0 || i == this.pictureBoxProperty.minererTickXIntervalNumber)
                     {
@@ -796,10 +781,10 @@ namespace LineAduster
 
                 for (int i = 0; i <= this.pictureBoxProperty.minererTickYIntervalNumber; i++)
                 {
-                    int y1 = Convert.ToInt16(pb_mainGrid.Height * i / this.pictureBoxProperty.minererTickYIntervalNumber);
-                    int x1 = Convert.ToInt16(0);
+                    int y1 = pb_mainGrid.Height * i / this.pictureBoxProperty.minererTickYIntervalNumber;
+                    int x1 = 0;
                     int y2 = y1;
-                    int x2 = Convert.ToInt16(pb_mainGrid.Width);
+                    int x2 = pb_mainGrid.Width;
 
                     if (i == 0 || i == this.pictureBoxProperty.minererTickYIntervalNumber)
                     {
@@ -814,10 +799,10 @@ namespace LineAduster
                 #endregion
                 for (int i = 0; i <= this.pictureBoxProperty.tickXIntervalNumber; i++)
                 {
-                    int x1 = Convert.ToInt16(pb_mainGrid.Width * i / this.pictureBoxProperty.tickXIntervalNumber);
-                    int y1 = Convert.ToInt16(0);
+                    int x1 = pb_mainGrid.Width * i / this.pictureBoxProperty.tickXIntervalNumber;
+                    int y1 = 0;
                     int x2 = x1;
-                    int y2 = Convert.ToInt16(pb_mainGrid.Height);
+                    int y2 = pb_mainGrid.Height;
 
                     if (i == 0 || i == this.pictureBoxProperty.tickXIntervalNumber)
                     {
@@ -867,10 +852,10 @@ namespace LineAduster
 
                 for (int i = 0; i <= this.pictureBoxProperty.tickYIntervalNumber; i++)
                 {
-                    int y1 = Convert.ToInt16(pb_mainGrid.Height * i / this.pictureBoxProperty.tickYIntervalNumber);
-                    int x1 = Convert.ToInt16(0);
+                    int y1 = pb_mainGrid.Height * i / this.pictureBoxProperty.tickYIntervalNumber;
+                    int x1 = 0;
                     int y2 = y1;
-                    int x2 = Convert.ToInt16(pb_mainGrid.Width);
+                    int x2 = pb_mainGrid.Width;
 
                     if (i == 0 || i == this.pictureBoxProperty.tickYIntervalNumber)
                     {
@@ -935,16 +920,15 @@ namespace LineAduster
 
                 Pen penMajorGrid = new Pen(this.pictureBoxProperty.gridColor, pictureBoxProperty.gridLineThick);
                 Pen penMinorGrid = new Pen(this.pictureBoxProperty.minererGridColor, pictureBoxProperty.minererGridLineThick); // 普通网格线的颜色及线宽
-                Pen pen1 = new Pen(this.pictureBoxProperty.axisColor, pictureBoxProperty.axisLineThick);//坐标轴长的颜色及线宽
 
                 #region minerTickGrid 
                 for (int i = 0; i <= this.pictureBoxProperty.Way2_x_minererInteralNumber; i++)
                 {
                     double value = this.pictureBoxProperty.gridXValuemin + this.pictureBoxProperty.Way2_x_firstHalfminererInteral + i * this.pictureBoxProperty.Way2_x_minererInteral;
                     int x1 = (int)this.transferValueXToCursorInPB(value);
-                    int y1 = Convert.ToInt16(0);
+                    int y1 = 0;
                     int x2 = x1;
-                    int y2 = Convert.ToInt16(pb_mainGrid.Height);
+                    int y2 = pb_mainGrid.Height;
 
                     if (this.pictureBoxProperty.bShowMinererGrid)
                     {
@@ -956,10 +940,10 @@ namespace LineAduster
                 {
                     double value = this.pictureBoxProperty.gridYValuemin + this.pictureBoxProperty.Way2_y_firstHalfminererInteral + i * this.pictureBoxProperty.Way2_y_minererInteral;
                     int y1 = (int)this.transferValueYToCursorInPB(value);
-                    int x1 = Convert.ToInt16(0);
+                    int x1 = 0;
 
                     int y2 = y1;
-                    int x2 = Convert.ToInt16(pb_mainGrid.Width);
+                    int x2 = pb_mainGrid.Width;
 
                     if (this.pictureBoxProperty.bShowMinererGrid)
                     {
@@ -970,11 +954,11 @@ namespace LineAduster
                 #endregion
                 for (int i = 0; i <= this.pictureBoxProperty.Way2_x_InteralNumber; i++)
                 {
-                    double value = this.pictureBoxProperty.gridXValuemin + this.pictureBoxProperty.Way2_x_firstHalfInteral + i * this.pictureBoxProperty.Way2_x_Interal;
-                    int x1 = (int)this.transferValueXToCursorInPB(value);
-                    int y1 = Convert.ToInt16(0);
+                    double xvalue = this.pictureBoxProperty.gridXValuemin + this.pictureBoxProperty.Way2_x_firstHalfInteral + i * this.pictureBoxProperty.Way2_x_Interal;
+                    int x1 = (int)this.transferValueXToCursorInPB(xvalue);
+                    int y1 = 0;
                     int x2 = x1;
-                    int y2 = Convert.ToInt16(pb_mainGrid.Height);
+                    int y2 = pb_mainGrid.Height;
 
                     if (this.pictureBoxProperty.bShowMajorGrid)
                     {
@@ -982,7 +966,6 @@ namespace LineAduster
                     }
                     //标画分割标签
                     //draw tick text  
-                    double xvalue = value;
                     Font xfnt = new Font(pictureBoxProperty.strtickxFontName, (float)pictureBoxProperty.tickxFontsize);
 
                     string sxNum;
@@ -1019,18 +1002,17 @@ namespace LineAduster
 
                 for (int i = 0; i <= this.pictureBoxProperty.Way2_y_InteralNumber; i++)
                 {
-                    double value = this.pictureBoxProperty.gridYValuemin + this.pictureBoxProperty.Way2_y_firstHalfInteral + i * this.pictureBoxProperty.Way2_y_Interal;
-                    int y1 = (int)this.transferValueYToCursorInPB(value);
-                    int x1 = Convert.ToInt16(0);
+                    double yvalue = this.pictureBoxProperty.gridYValuemin + this.pictureBoxProperty.Way2_y_firstHalfInteral + i * this.pictureBoxProperty.Way2_y_Interal;
+                    int y1 = (int)this.transferValueYToCursorInPB(yvalue);
+                    int x1 = 0;
 
                     int y2 = y1;
-                    int x2 = Convert.ToInt16(pb_mainGrid.Width);
+                    int x2 = pb_mainGrid.Width;
 
                     if (this.pictureBoxProperty.bShowMajorGrid)
                     {
                         gPBGrid.DrawLine(penMajorGrid, x1, y1, x2, y2);
                     }
-                    double yvalue = value;
                     Font yfnt = new Font(pictureBoxProperty.strtickyFontName, (float)pictureBoxProperty.tickyFontsize);
 
                     string sxNum;
@@ -1091,16 +1073,15 @@ namespace LineAduster
                         }
                         break;
                     case DrawLineType.Bezier:
-                        List<PointF> arrDrawBezier_testBegin = new List<PointF>();
+                        List<PointF> arrDrawBezier = new List<PointF>();
                         int count = arrPointValue.Count;
                         for (int i = 0; i < count; i++)
                         {
                             pointValue p = arrPointValue[i] as pointValue;
-                            PointF pt = new PointF((float)p.xInPB, (float)p.yInPB);
-                            arrDrawBezier_testBegin.Add(pt);
+                            arrDrawBezier.Add(new PointF((float)p.xInPB, (float)p.yInPB));
                         }
 
-                        PointF[] arr = arrDrawBezier_testBegin.ToArray();
+                        PointF[] arr = arrDrawBezier.ToArray();
 
                         PointF[] arrInsert = Bezier.draw_bezier_curves(arr, arr.Length, 0.001f);
 
@@ -1117,29 +1098,28 @@ namespace LineAduster
                         }
 
                         //画虚线
-                        int len11 = arrPointValue.Count;
-                        Pen oPen11 = new Pen(Color.Gray, this.pictureBoxProperty.axisLineThick / 4);
-                        oPen11.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-                        for (int i = 0; i < len11 - 1; i++)
+                        Pen oPenDash = new Pen(Color.Gray, this.pictureBoxProperty.axisLineThick / 4);
+                        oPenDash.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
+                        for (int i = 0; i < count - 1; i++)
                         {
                             pointValue p1 = arrPointValue[i] as pointValue;
                             pointValue p2 = arrPointValue[i + 1] as pointValue;
-                            gPBGrid.DrawLine(oPen11, (float)p1.xInPB, (float)p1.yInPB, (float)p2.xInPB, (float)p2.yInPB);
+                            gPBGrid.DrawLine(oPenDash, (float)p1.xInPB, (float)p1.yInPB, (float)p2.xInPB, (float)p2.yInPB);
                         }
                         break;
                     case DrawLineType.Spline:
-                        List<SplinePointClass> arrSplinetest = new List<SplinePointClass>();
-                        int len81 = arrPointValue.Count;
-                        for (int i = 0; i < len81; i++)
+                        List<SplinePointClass> arrSplinePoints = new List<SplinePointClass>();
+                        int nPointCount = arrPointValue.Count;
+                        for (int i = 0; i < nPointCount; i++)
                         {
                             pointValue p = arrPointValue[i] as pointValue;
                             SplinePointClass tempPoint = new SplinePointClass();
                             tempPoint.x = p.xInPB;
                             tempPoint.y = p.yInPB;
 
-                            arrSplinetest.Add(tempPoint);
+                            arrSplinePoints.Add(tempPoint);
                         }
-                        SplinePointClass[] arrSpline = arrSplinetest.ToArray();
+                        SplinePointClass[] arrSpline = arrSplinePoints.ToArray();
                         int nInsertCount = 2000;
                         for (int i = 0; i < nInsertCount - 1; i++)
                         {
@@ -1378,10 +1358,8 @@ namespace LineAduster
         public void refreshXYShower()
         {
             Point p = pb_mainGrid.PointToClient(Control.MousePosition);
-            double cursorX = p.X;
-            double cursorY = p.Y;
-            double valueX = transferCursorInPBToValueX(cursorX);
-            double valueY = transferCursorInPBToValueY(cursorY);
+            double valueX = transferCursorInPBToValueX(p.X);
+            double valueY = transferCursorInPBToValueY(p.Y);
             lb_xyShower.Visible = true;
             lb_xyShower.Text = "X = " + valueX + " ; Y = " + valueY;
             lb_xyShower.Width = (int)gtemp.MeasureString(lb_xyShower.Text, lb_xyShower.Font).Width;
@@ -1412,8 +1390,7 @@ namespace LineAduster
 
         public AxisInterPara compuMoveAxisInterPara(double min, double max)
         {
-            AxisInterPara axisIntervalPara;
-            axisIntervalPara = new AxisInterPara();
+            AxisInterPara axisIntervalPara = new AxisInterPara();
 
             double intervalValString = max - min;
             double intervalValString_Log10 = Math.Log10(intervalValString);
@@ -1441,16 +1418,13 @@ namespace LineAduster
 
         public static int SmallerInterBound(double[] sris, double data)
         {
-            double smallestValue;
             int smallestValueIndex = 0;
             if (data <= sris[0])
             {
-                smallestValue = sris[0];
                 smallestValueIndex = 0;
             }
             else
             {
-                smallestValue = sris[sris.Length - 1];
                 smallestValueIndex = sris.Length - 1;
             }
 
@@ -1459,7 +1433,6 @@ namespace LineAduster
             {
                 if (sris[i] < data && data <= sris[i + 1])
                 {
-                    smallestValue = sris[i];
                     smallestValueIndex = i;
                 }
             }
@@ -1469,18 +1442,12 @@ namespace LineAduster
 
         public double GetBiggerDivided(double dividend, double divisor)
         {
-            double t1;
-            double k1 = Math.Ceiling(dividend / divisor);
-            t1 = k1 * divisor;
-            return t1;
+            return Math.Ceiling(dividend / divisor) * divisor;
         }
 
         public double GetSmallerDivided(double dividend, double divisor)
         {
-            double t1;
-            double k1 = Math.Floor(dividend / divisor);
-            t1 = k1 * divisor;
-            return t1;
+            return Math.Floor(dividend / divisor) * divisor;
         }
 
 
@@ -1552,8 +1519,7 @@ namespace LineAduster
                 preReadYMin = 0;
                 preReadYMax = 0;
 
-                string strFilefulPath = strFileFullName;
-                sr = new StreamReader(strFilefulPath);
+                sr = new StreamReader(strFileFullName);
                 string strLine;
                 int nRecorder = 0;
                 arrPointValuePreRead = new ArrayList();
@@ -1695,8 +1661,7 @@ namespace LineAduster
             }
             strSaveFileName = saveFileDialog_export.FileName;
 
-            string strSaveFullName = strSaveFileName;
-            FileStream ofs = new FileStream(strSaveFullName, FileMode.Create);
+            FileStream ofs = new FileStream(strSaveFileName, FileMode.Create);
             StreamWriter sw = new StreamWriter(ofs, System.Text.Encoding.Default);
             if (bReadMeathodIsXY)
             {
@@ -1774,8 +1739,7 @@ namespace LineAduster
 
         public AxisInterPara compuMoveAxisInterPara1(double min, double max)
         {
-            AxisInterPara axisIntervalPara;
-            axisIntervalPara = new AxisInterPara();
+            AxisInterPara axisIntervalPara = new AxisInterPara();
 
             double intervalValString = max - min;
             double[] newTickValList_xAxis = { 1, 1.2, 1.5, 2, 2.5, 3, 4, 5, 6, 8, 10 };
