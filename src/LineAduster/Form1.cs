@@ -422,8 +422,8 @@ namespace LineAduster
             {
                 for (int i = index; i < arrContrlPoints.Count; i++)
                 {
-                    MyPointControl tmpControlPoints1 = arrContrlPoints[i] as MyPointControl;
-                    tmpControlPoints1.index = i;
+                    MyPointControl tmpControlPoints = arrContrlPoints[i] as MyPointControl;
+                    tmpControlPoints.index = i;
                 }
             }
         }
@@ -1392,14 +1392,14 @@ namespace LineAduster
         {
             AxisInterPara axisIntervalPara = new AxisInterPara();
 
-            double intervalValString = max - min;
-            double intervalValString_Log10 = Math.Log10(intervalValString);
-            double intervalValString_Point = intervalValString / Math.Pow(10, Math.Floor(intervalValString_Log10));
-            double intervalValuestring_IntervalPoint = intervalValString_Point / 5;
+            double intervalValue = max - min;
+            double intervalValue_Log10 = Math.Log10(intervalValue);
+            double intervalValue_Point = intervalValue / Math.Pow(10, Math.Floor(intervalValue_Log10));
+            double intervalValue_IntervalPoint = intervalValue_Point / 5;
             double[] iPoints = { 0.2, 0.4, 0.5, 1, 2 };
             int[] iSmallIntervalN = { 4, 4, 5, 5, 4 };
-            int bound = SmallerInterBound(iPoints, intervalValuestring_IntervalPoint);
-            axisIntervalPara.Way2_Interal = iPoints[bound] * Math.Pow(10, Math.Floor(intervalValString_Log10));
+            int bound = SmallerInterBound(iPoints, intervalValue_IntervalPoint);
+            axisIntervalPara.Way2_Interal = iPoints[bound] * Math.Pow(10, Math.Floor(intervalValue_Log10));
             double tempFirstHalfInterval = GetBiggerDivided(min, axisIntervalPara.Way2_Interal);
             double tmpLastHalfInterval = GetSmallerDivided(max, axisIntervalPara.Way2_Interal);
             axisIntervalPara.Way2_InteralNumber = Convert.ToInt32((tmpLastHalfInterval - tempFirstHalfInterval) / axisIntervalPara.Way2_Interal);
@@ -1416,22 +1416,22 @@ namespace LineAduster
 
         }
 
-        public static int SmallerInterBound(double[] sris, double data)
+        public static int SmallerInterBound(double[] points, double data)
         {
             int smallestValueIndex = 0;
-            if (data <= sris[0])
+            if (data <= points[0])
             {
                 smallestValueIndex = 0;
             }
             else
             {
-                smallestValueIndex = sris.Length - 1;
+                smallestValueIndex = points.Length - 1;
             }
 
 
-            for (int i = 0; i < sris.Length - 1; i++)
+            for (int i = 0; i < points.Length - 1; i++)
             {
-                if (sris[i] < data && data <= sris[i + 1])
+                if (points[i] < data && data <= points[i + 1])
                 {
                     smallestValueIndex = i;
                 }
@@ -1450,38 +1450,6 @@ namespace LineAduster
             return Math.Floor(dividend / divisor) * divisor;
         }
 
-
-        public int gerNearestFromArray(double[] arr, double tar)
-        {
-            int temp = 1;
-            if (tar <= arr[0])
-            {
-                return 0;
-            }
-            else if (tar >= arr[arr.Length - 1])
-            {
-                return (arr.Length - 1);
-            }
-            else
-            {
-                for (int i = 0; i < arr.Length - 1; i++)
-                {
-                    if (arr[i] <= tar && tar < arr[i + 1])
-                    {
-                        if (tar * tar <= arr[i] * arr[i + 1])
-                        {
-                            return (i);
-                        }
-                        else
-                        {
-                            return (i + 1);
-                        }
-                    }
-                }
-                return temp;
-            }
-
-        }
 
         private void mainMenu_file_import_Click(object sender, EventArgs e)
         {
@@ -1722,53 +1690,52 @@ namespace LineAduster
             this.refreshPB();
 
         }
-        public void ReshapeGridProperty1()
+        public void ReshapeGridProperty_Way1()
         {
-            AxisInterPara tickxpara = compuMoveAxisInterPara1(this.pictureBoxProperty.gridXValuemin, this.pictureBoxProperty.gridXValuemax);
+            AxisInterPara tickxpara = compuMoveAxisInterPara_Way1(this.pictureBoxProperty.gridXValuemin, this.pictureBoxProperty.gridXValuemax);
             this.pictureBoxProperty.gridXValuemin = tickxpara.newmin;
             this.pictureBoxProperty.gridXValuemax = tickxpara.minmax;
             this.pictureBoxProperty.tickXIntervalNumber = tickxpara.nBigInterval;
             this.pictureBoxProperty.minererTickXIntervalNumber = tickxpara.nTotalSmallInterval;
 
-            AxisInterPara tickypara = compuMoveAxisInterPara1(this.pictureBoxProperty.gridYValuemin, this.pictureBoxProperty.gridYValuemax);
+            AxisInterPara tickypara = compuMoveAxisInterPara_Way1(this.pictureBoxProperty.gridYValuemin, this.pictureBoxProperty.gridYValuemax);
             this.pictureBoxProperty.gridYValuemin = tickypara.newmin;
             this.pictureBoxProperty.gridYValuemax = tickypara.minmax;
             this.pictureBoxProperty.tickYIntervalNumber = tickypara.nBigInterval;
             this.pictureBoxProperty.minererTickYIntervalNumber = tickypara.nTotalSmallInterval;
         }
 
-        public AxisInterPara compuMoveAxisInterPara1(double min, double max)
+        public AxisInterPara compuMoveAxisInterPara_Way1(double min, double max)
         {
             AxisInterPara axisIntervalPara = new AxisInterPara();
 
-            double intervalValString = max - min;
+            double intervalValue = max - min;
             double[] newTickValList_xAxis = { 1, 1.2, 1.5, 2, 2.5, 3, 4, 5, 6, 8, 10 };
             int[] nBigTickList_xAxis = { 5, 4, 5, 5, 5, 6, 4, 5, 6, 4, 5 };
             int[] nSmallTickList_xAxis = { 4, 3, 3, 4, 5, 5, 5, 5, 5, 4, 4 };
 
-            double intervalValString_Log10 = Math.Log10(intervalValString);
-            double intervalValString_Point = intervalValString / Math.Pow(10, Math.Floor(intervalValString_Log10));
+            double intervalValue_Log10 = Math.Log10(intervalValue);
+            double intervalValue_Point = intervalValue / Math.Pow(10, Math.Floor(intervalValue_Log10));
 
-            int bound = gerNearestFromArray1(newTickValList_xAxis, intervalValString_Point);
+            int bound = getNearestFromArray(newTickValList_xAxis, intervalValue_Point);
 
 
-            axisIntervalPara.minmax = newTickValList_xAxis[bound] * Math.Pow(10, Math.Floor(intervalValString_Log10));
+            axisIntervalPara.minmax = newTickValList_xAxis[bound] * Math.Pow(10, Math.Floor(intervalValue_Log10));
             axisIntervalPara.nBigInterval = nBigTickList_xAxis[bound];
             axisIntervalPara.nTotalSmallInterval = nSmallTickList_xAxis[bound] * nBigTickList_xAxis[bound];
 
 
             double thinxTick = newTickValList_xAxis[bound] / nBigTickList_xAxis[bound];
 
-            int beilv = (int)Math.Floor(min / Math.Pow(10, Math.Floor(intervalValString_Log10)) / thinxTick);
-            axisIntervalPara.newmin = thinxTick * beilv * Math.Pow(10, Math.Floor(intervalValString_Log10));
+            int beilv = (int)Math.Floor(min / Math.Pow(10, Math.Floor(intervalValue_Log10)) / thinxTick);
+            axisIntervalPara.newmin = thinxTick * beilv * Math.Pow(10, Math.Floor(intervalValue_Log10));
             axisIntervalPara.newmax = axisIntervalPara.newmin + axisIntervalPara.minmax;
 
             return axisIntervalPara;
         }
 
-        public int gerNearestFromArray1(double[] arr, double tar)
+        public int getNearestFromArray(double[] arr, double tar)
         {
-            int temp = 1;
             if (tar <= arr[0])
             {
                 return 0;
@@ -1793,7 +1760,7 @@ namespace LineAduster
                         }
                     }
                 }
-                return temp;
+                return 1;
             }
 
         }
