@@ -66,10 +66,7 @@ namespace LineAduster
         /// <returns>座標(x, y)</returns>
         private static PointF bezier_interpolation_func(float t, PointF[] points, int count)
         {
-            PointF result;
-
-            result = new PointF();
-            float[] berns = new float[count];
+            PointF result = new PointF();
             float x = 0.0f;
             float y = 0.0f;
 
@@ -117,7 +114,7 @@ namespace LineAduster
             return combi[k];
         }
     }
-    #region krige
+    #region spline
 
     public static class SplineMath
     {
@@ -266,9 +263,7 @@ namespace LineAduster
                     double a2 = x2 * (1 + 2 * (xs[i] - points[k + 1].x) / (points[k].x - points[k + 1].x)) * points[k + 1].y;
                     double a3 = x1 * (xs[i] - points[k].x) * d[k];
                     double a4 = x2 * (xs[i] - points[k + 1].x) * d[k + 1];
-                    double ax = a3 + a4;
-                    ax = ax + (a1 + a2);
-                    ySplined[i] = ax;
+                    ySplined[i] = (a3 + a4) + (a1 + a2);
                 }
             } // For the i's loop
               //END OF THIS PART
