@@ -9,11 +9,11 @@ using Xunit;
 
 namespace PointAdjuster.Tests
 {
-    // One test a job of ../shared/JOBS.md, through Form1 as the program joins it.
+    // One test for each thing a user does with the program, through Form1 as the program joins it.
     public class JobTests
     {
         [Fact]
-        public void J1_StartShowsTheDefaultCurveAsSquaresAtTheirValues()
+        public void StartShowsTheDefaultCurveAsSquaresAtTheirValues()
         {
             using (Form1 form = Ui.Start())
             {
@@ -33,7 +33,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J2_ImportReplacesThePointsAndFitsTheAxes()
+        public void ImportReplacesThePointsAndFitsTheAxes()
         {
             using (Form1 form = Ui.Start())
             {
@@ -54,7 +54,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J3_ExportWritesTheColumnsInTheImportedOrder()
+        public void ExportWritesTheColumnsInTheImportedOrder()
         {
             using (Form1 form = Ui.Start())
             {
@@ -70,7 +70,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J4_DraggedPointTakesTheValuesAtTheDropPositionAgainAndAgain()
+        public void DraggedPointTakesTheValuesAtTheDropPositionAgainAndAgain()
         {
             using (Form1 form = Ui.Start())
             {
@@ -86,7 +86,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J5_PointMenuDeletesAndOpensTheInsertDialogAtThatPoint()
+        public void PointMenuDeletesAndOpensTheInsertDialogAtThatPoint()
         {
             using (Form1 form = Ui.Start())
             {
@@ -105,7 +105,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J6_InsertDialogPutsThePointAtItsPosition()
+        public void InsertDialogPutsThePointAtItsPosition()
         {
             using (Form1 form = Ui.Start())
             {
@@ -119,7 +119,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J7_ClearRemovesEveryPointAndInsertingStillWorks()
+        public void ClearRemovesEveryPointAndInsertingStillWorks()
         {
             using (Form1 form = Ui.Start())
             {
@@ -133,7 +133,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J8_LineTypeMovesTheCheckAndDrawsTheBezierWithGuides()
+        public void LineTypeMovesTheCheckAndDrawsTheBezierWithGuides()
         {
             using (Form1 form = Ui.Start())
             {
@@ -158,7 +158,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J9_AxisSettingsDialogAppliesRangesTitlesAndGrid()
+        public void AxisSettingsDialogAppliesRangesTitlesAndGrid()
         {
             using (Form1 form = Ui.Start())
             {
@@ -185,7 +185,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J10_WheelZoomsAroundTheCursorAndTheLabelShowsItsValues()
+        public void WheelZoomsAroundTheCursorAndTheLabelShowsItsValues()
         {
             using (Form1 form = Ui.Start())
             {
@@ -209,7 +209,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J11_PlotAndSquaresFollowTheWindowSize()
+        public void PlotAndSquaresFollowTheWindowSize()
         {
             using (Form1 form = Ui.Start())
             {
@@ -225,7 +225,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J12_ManualOpensWithTheHelpPicture()
+        public void ManualOpensWithTheHelpPicture()
         {
             using (Form1 form = Ui.Start())
             {
@@ -240,7 +240,7 @@ namespace PointAdjuster.Tests
         }
 
         [Fact]
-        public void J13_FirstStartRecordsAFreshTrialThatHasNotExpired()
+        public void FirstStartRecordsAFreshTrialThatHasNotExpired()
         {
             Ui.NewMachine();
             using (Form1 form = Ui.Start())
